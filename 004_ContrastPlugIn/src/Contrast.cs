@@ -1,9 +1,64 @@
+using System;
+using System.Drawing;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 namespace ContrastPlugIn
 {
 	public class Contrast
 	{
+		/// <summary>
+		/// Stretches the contrast in place by histogram equalisation of the pixels' luminance,
+		/// scaled by 1 + contrast / 100.
+		/// </summary>
+		public void ProcessImage(Bitmap sourceImage, int contrast, int unused1, int unused2)
+		{
+			// Luminance weights, taken over each pixel's bytes in memory order.
+			double[] colorFactors = { 0.299, 0.587, 0.114 };
+			uint maxPixValue = 255;
+			int bytesPerPixel = Image.GetPixelFormatSize(sourceImage.PixelFormat) / 8;
+			if (bytesPerPixel != 3 && bytesPerPixel != 4)
+				throw new Exception("Error, Pixel format not supported for this operation!");
+
+			Rectangle area = new Rectangle(0, 0, sourceImage.Width, sourceImage.Height);
+			BitmapData data = sourceImage.LockBits(area, ImageLockMode.ReadWrite, sourceImage.PixelFormat);
+			byte[] pixels = new byte[data.Stride * data.Height];
+			Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+
+			double[] lookUp = new double[maxPixValue + 1];
+			for (int pass = 0; pass < 2; pass++)
+			{
+				for (int y = 0; y < data.Height; y++)
+				{
+					for (int x = 0; x < data.Width; x++)
+					{
+						int offset = y * data.Stride + x * bytesPerPixel;
+						double luminance = 0;
+						for (int c = 0; c < 3; c++)
+							luminance += pixels[offset + c] * colorFactors[c];
+						uint pixValue = (uint)luminance;
+						if (pass == 0)
+						{
+							lookUp[pixValue]++;
+							continue;
+						}
+						for (int c = 0; c < 3; c++)
+							pixels[offset + c] = (byte)calcNewValue(pixels[offset + c], colorFactors[c], pixValue, 1 + contrast / 100.0, maxPixValue, lookUp[pixValue]);
+					}
+				}
+				// The histogram becomes the equalisation table: cumulative count scaled to maxPixValue.
+				double count = 0;
+				for (int i = 0; i < lookUp.Length && pass == 0; i++)
+				{
+					count += lookUp[i];
+					lookUp[i] = count * maxPixValue / (data.Width * data.Height);
+				}
+			}
+
+			Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+			sourceImage.UnlockBits(data);
+		}
+
 		private uint calcNewValue(uint colorValue, double colorFactor, uint pixValue, double factor, uint maxPixValue, double lookUpValue)
 		{
 			// Zero would divide by zero; it is raised to 1, so colorValue 10, lookUp 2, factor 1
