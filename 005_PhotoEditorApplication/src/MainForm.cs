@@ -48,14 +48,14 @@ namespace Photo_Editor_Application
 				new MenuItem("&Effects", new MenuItem[] {
 					ToolItem("&Rectangle frame", typeof(RectFrameComponent)),
 					ToolItem("&Ellipse frame", typeof(EllipseFrameComponent)),
-					new MenuItem("&Pen...", (s, e) => ChoosePen()) }),
+					new MenuItem("&Pen...", (s, e) => ChoosePen()),
+					new MenuItem("&3D text...", (s, e) => Render3DText()) }),
 				new MenuItem("&Plug-ins", new MenuItem[] {
 					new MenuItem("&Contrast...", (s, e) => RunPlugIn("Contrast", ("Contrast", -100, 100, 0))),
 					new MenuItem("C&olor...", (s, e) => RunPlugIn("Color", ("Red", -255, 255, 0), ("Green", -255, 255, 0), ("Blue", -255, 255, 0))),
 					new MenuItem("&Red eye...", (s, e) => RunPlugIn("RedEye", ("X", 0, picture.LoadedImage.Width - 1, 0), ("Y", 0, picture.LoadedImage.Height - 1, 0),
 						("Size", 1, Math.Min(picture.LoadedImage.Width, picture.LoadedImage.Height), 1))),
-					new MenuItem("&Brightness...", (s, e) => RunPlugIn("Brightness", ("Brightness", -255, 255, 0))) }),
-				new MenuItem("&3D text...", (s, e) => Render3DText()) });
+					new MenuItem("&Brightness...", (s, e) => RunPlugIn("Brightness", ("Brightness", -255, 255, 0))) }) });
 			ShowPicture();
 		}
 
