@@ -25,34 +25,33 @@ namespace ContrastPlugIn
 			byte[] pixels = new byte[data.Stride * data.Height];
 			Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
 
+			// First the luminance of every pixel and their histogram.
+			uint[] pixValues = new uint[data.Width * data.Height];
 			double[] lookUp = new double[maxPixValue + 1];
-			for (int pass = 0; pass < 2; pass++)
+			for (int i = 0; i < pixValues.Length; i++)
 			{
-				for (int y = 0; y < data.Height; y++)
-				{
-					for (int x = 0; x < data.Width; x++)
-					{
-						int offset = y * data.Stride + x * bytesPerPixel;
-						double luminance = 0;
-						for (int c = 0; c < 3; c++)
-							luminance += pixels[offset + c] * colorFactors[c];
-						uint pixValue = (uint)luminance;
-						if (pass == 0)
-						{
-							lookUp[pixValue]++;
-							continue;
-						}
-						for (int c = 0; c < 3; c++)
-							pixels[offset + c] = (byte)calcNewValue(pixels[offset + c], colorFactors[c], pixValue, 1 + contrast / 100.0, maxPixValue, lookUp[pixValue]);
-					}
-				}
-				// The histogram becomes the equalisation table: cumulative count scaled to maxPixValue.
-				double count = 0;
-				for (int i = 0; i < lookUp.Length && pass == 0; i++)
-				{
-					count += lookUp[i];
-					lookUp[i] = count * maxPixValue / (data.Width * data.Height);
-				}
+				int offset = i / data.Width * data.Stride + i % data.Width * bytesPerPixel;
+				double luminance = 0;
+				for (int c = 0; c < 3; c++)
+					luminance += pixels[offset + c] * colorFactors[c];
+				pixValues[i] = (uint)luminance;
+				lookUp[pixValues[i]]++;
+			}
+
+			// The histogram becomes the equalisation table: cumulative count scaled to maxPixValue.
+			double count = 0;
+			for (int value = 0; value < lookUp.Length; value++)
+			{
+				count += lookUp[value];
+				lookUp[value] = count * maxPixValue / pixValues.Length;
+			}
+
+			double factor = 1 + contrast / 100.0;
+			for (int i = 0; i < pixValues.Length; i++)
+			{
+				int offset = i / data.Width * data.Stride + i % data.Width * bytesPerPixel;
+				for (int c = 0; c < 3; c++)
+					pixels[offset + c] = (byte)calcNewValue(pixels[offset + c], colorFactors[c], pixValues[i], factor, maxPixValue, lookUp[pixValues[i]]);
 			}
 
 			Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);

@@ -91,8 +91,9 @@ namespace Photo_Editor_Application
 		{
 			Size size = picture.LoadedImage.Size;
 			int[] values = Ask("Crop", null, ("Width", 1, size.Width, size.Width), ("Height", 1, size.Height, size.Height));
-			if (values != null)
-				picture.CropImage(values[0], values[1]);
+			if (values == null)
+				return;
+			picture.CropImage(values[0], values[1]);
 			ShowPicture();
 		}
 
@@ -191,9 +192,17 @@ namespace Photo_Editor_Application
 			Invalidate();
 		}
 
+		/// <summary>
+		/// The point of the photo under the mouse, the scroll position added back.
+		/// </summary>
+		private Point PhotoPoint(MouseEventArgs e)
+		{
+			return new Point(e.X - AutoScrollPosition.X, e.Y - AutoScrollPosition.Y);
+		}
+
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
-			Point point = new Point(e.X - AutoScrollPosition.X, e.Y - AutoScrollPosition.Y);
+			Point point = PhotoPoint(e);
 			if (tool == null)
 			{
 				// The topmost component is the last one added.
@@ -220,7 +229,7 @@ namespace Photo_Editor_Application
 		{
 			if (dragged == null)
 				return;
-			dragged.EndPoint = new Point(e.X - AutoScrollPosition.X, e.Y - AutoScrollPosition.Y);
+			dragged.EndPoint = PhotoPoint(e);
 			Invalidate();
 		}
 

@@ -39,17 +39,18 @@ namespace Photo_Editor_Application
 				double centerX = Placement.X + Placement.Width / 2.0, centerY = Placement.Y + Placement.Height / 2.0;
 				double distance = 2 * Math.Max(Placement.Width, Placement.Height);
 				double ax = RotationX * Math.PI / 180, ay = RotationY * Math.PI / 180, az = RotationZ * Math.PI / 180;
+				double cosX = Math.Cos(ax), sinX = Math.Sin(ax), cosY = Math.Cos(ay), sinY = Math.Sin(ay), cosZ = Math.Cos(az), sinZ = Math.Sin(az);
 				for (int i = 0; i < points.Length; i++)
 				{
 					double x = points[i].X - centerX, y = points[i].Y - centerY, z = 0, turned;
-					turned = y * Math.Cos(ax) - z * Math.Sin(ax);
-					z = y * Math.Sin(ax) + z * Math.Cos(ax);
+					turned = y * cosX - z * sinX;
+					z = y * sinX + z * cosX;
 					y = turned;
-					turned = x * Math.Cos(ay) + z * Math.Sin(ay);
-					z = z * Math.Cos(ay) - x * Math.Sin(ay);
+					turned = x * cosY + z * sinY;
+					z = z * cosY - x * sinY;
 					x = turned;
-					turned = x * Math.Cos(az) - y * Math.Sin(az);
-					y = x * Math.Sin(az) + y * Math.Cos(az);
+					turned = x * cosZ - y * sinZ;
+					y = x * sinZ + y * cosZ;
 					x = turned;
 					double scale = distance / (distance + z);
 					points[i] = new PointF((float)(centerX + x * scale), (float)(centerY + y * scale));
