@@ -30,6 +30,7 @@ namespace Photo_Editor_Application
 			Console.WriteLine("photo_editor");
 
 			TestImage = new Picture();
+			amIPassed = false;
 		}
 
 		[TearDown] public void Destroy()
@@ -39,8 +40,8 @@ namespace Photo_Editor_Application
 			TestImage.LoadedImage.Dispose();
 
 			// amIPassed is only set to true as the last step of a test. A failing assertion throws
-			// before that line, so the message reports whether the test reached its end. The field
-			// is not reset in Init, so the flag depends on the fixture instance NUnit uses.
+			// before that line, so the message reports whether the test reached its end. Init
+			// resets the field, so a test that fails after another one passed is still reported.
 			if (amIPassed == true)
 				Console.WriteLine("=> PASSED");
 			else
@@ -701,6 +702,7 @@ namespace Photo_Editor_Application
 			reference = OGL3DText.Render();
 			Assertion.AssertNotNull("First string.", reference);
 
+			OGL3DText.Image.Dispose();
 			OGL3DText.Image = reference;
 			OGL3DText.Color = Color.LightBlue;
 			OGL3DText.Text = "and";
@@ -710,6 +712,7 @@ namespace Photo_Editor_Application
 			reference = OGL3DText.Render();
 			Assertion.AssertNotNull("Second string.", reference);
 
+			OGL3DText.Image.Dispose();
 			OGL3DText.Image = reference;
 			OGL3DText.Color = Color.LightGreen;
 			OGL3DText.Text = ".NET";
@@ -723,8 +726,14 @@ namespace Photo_Editor_Application
 			// "output.png". Any change to the background, colors, text, font, placement or
 			// rotations before this line makes the comparison fail unless that file is
 			// regenerated.
-			Bitmap output = new Bitmap("output.png");
-			Assertion.AssertEquals("Compare with reference image", true, CompareBitmaps(reference, output));
+			using (Bitmap output = new Bitmap("output.png"))
+				Assertion.AssertEquals("Compare with reference image", true, CompareBitmaps(reference, output));
+
+			reference.Dispose();
+			OGL3DText.Image.Dispose();
+			OGL3DText.Font.Dispose();
+
+			amIPassed = true;
 		}
 		#endregion // testcases for image_text_annotations
 	}
