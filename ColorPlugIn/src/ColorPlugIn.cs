@@ -9,13 +9,11 @@ namespace ColorPlugIn
         public ColorPlugIn() { }
 
         /// <summary>
-        /// Edits sourceImage in place and returns _Image, which is never assigned and so is always
-        /// null.
+        /// Edits sourceImage in place and always returns null.
         /// </summary>
         public object ProcessImage(ref Bitmap sourceImage,
             ref int paramR, ref int paramG, ref int paramB)
         {
-            object _Image = null;
             int MaxPixValue;
             int Width;
             int Height;
@@ -66,7 +64,7 @@ namespace ColorPlugIn
                 }
             }
 
-            return _Image;
+            return null;
         }
 
         private int calcNewValue(int sourceValue, int offset, int maxPixValue)

@@ -32,7 +32,7 @@ namespace ContrastPlugIn
 			{
 				int offset = i / data.Width * data.Stride + i % data.Width * bytesPerPixel;
 				double luminance = 0;
-				for (int c = 0; c < 3; c++)
+				for (int c = 0; c < colorFactors.Length; c++)
 					luminance += pixels[offset + c] * colorFactors[c];
 				pixValues[i] = (uint)luminance;
 				lookUp[pixValues[i]]++;
@@ -50,7 +50,7 @@ namespace ContrastPlugIn
 			for (int i = 0; i < pixValues.Length; i++)
 			{
 				int offset = i / data.Width * data.Stride + i % data.Width * bytesPerPixel;
-				for (int c = 0; c < 3; c++)
+				for (int c = 0; c < colorFactors.Length; c++)
 					pixels[offset + c] = (byte)calcNewValue(pixels[offset + c], colorFactors[c], pixValues[i], factor, maxPixValue, lookUp[pixValues[i]]);
 			}
 
@@ -63,7 +63,7 @@ namespace ContrastPlugIn
 			// Zero would divide by zero; it is raised to 1, so colorValue 10, lookUp 2, factor 1
 			// gives 20.
 			if (pixValue < 1) pixValue = 1;
-			double Val = ((double)colorValue * lookUpValue / (double)pixValue) * factor;
+			double Val = (colorValue * lookUpValue / pixValue) * factor;
 			// Written as not-less-than so NaN also clamps to maxPixValue.
 			if (!(Val < maxPixValue)) Val = maxPixValue;
 			if (Val < 0) Val = 0.0;

@@ -18,7 +18,7 @@ namespace RedEyePlugIn
                     pixel = sourceImage.GetPixel(j, i);
                     // Truncates, so red 255 becomes 204 and 3 becomes 2; three-argument FromArgb
                     // sets alpha to 255, dropping transparency.
-                    sourceImage.SetPixel(j, i, Color.FromArgb((int)(pixel.R * 0.8), (int)pixel.G, (int)pixel.B));
+                    sourceImage.SetPixel(j, i, Color.FromArgb((int)(pixel.R * 0.8), pixel.G, pixel.B));
                 }
             }
         }
