@@ -23,7 +23,7 @@ namespace Photo_Editor_Application
 				picture.SaveImage(names[i]);
 				byte[] header = new byte[4];
 				using (FileStream file = File.OpenRead(names[i]))
-					file.Read(header, 0, 4);
+					file.Read(header, 0, header.Length);
 				StringAssert.StartsWith(signatures[i], BitConverter.ToString(header), names[i]);
 			}
 
